@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// This behaviour is empty, so attaching it changes nothing at runtime.
+/// </summary>
+public class AnimalMovement : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
