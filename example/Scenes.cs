@@ -93,7 +93,7 @@ public static class Scenes
 		var stops = stop.AddComponent<BusStops>();
 		stops.arrow = arrow.gameObject;
 		stops.FinalDes = taxi.dropPoint;
-		var passenger = new GameObject("Passenger");
+		var passenger = new GameObject("Passenger") { tag = "Passenger" };
 		passenger.AddComponent<Animator>();
 		passenger.SetActive(false);
 		taxi.publicPrefab = new[] { passenger };

@@ -118,6 +118,7 @@ public class TaxiMovements : MonoBehaviour {
 			parkPanel.SetActive (true);
 			moveTaxi = false;
 			inst=true;
+			reward.Moneyincrement = true;
 		}
 		if (Col.gameObject.tag == "PickPoint") {
 			passengerStopPoint.SetActive (true);

@@ -14,7 +14,7 @@ public class reward : MonoBehaviour {
 	public int PreviousMoney;
 	public GameObject dollarsImage;
 	public AudioSource coinSound;
-	bool soundOn;
+	bool soundOn = true;
 	public bool moneyImange;
 	public float DollarAnimTimer=1.18f;
 
@@ -38,7 +38,7 @@ public class reward : MonoBehaviour {
 			// difference were odd, the counter would step past the target and never stop.
 			DollarsCount +=2;
 			dollarsImage.SetActive (true);
-			// soundOn is never set true in this class, so the coin sound depends on outside code.
+			// soundOn is set again when a count ends, so each fare plays the coin sound once.
 			if(soundOn==true)
 			{
 				coinSound.Play();
@@ -49,6 +49,7 @@ public class reward : MonoBehaviour {
 			{
 				Moneyincrement = false;
 				PreviousMoney = DollarsCount;
+				soundOn = true;
 
 				moneyImange = false;
 			}
