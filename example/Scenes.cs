@@ -126,7 +126,7 @@ public static class Scenes
 		new GameObject("Ads").AddComponent<GoogleMobileAdsDemoScript>().interstitialAdUnitId = "interstitial-unit";
 	}
 
-	static GameObject Panel(string name, bool shown)
+	public static GameObject Panel(string name, bool shown)
 	{
 		var panel = new GameObject(name);
 		panel.SetActive(shown);
@@ -145,7 +145,7 @@ public static class Scenes
 		return point;
 	}
 
-	static GameObject Trigger(string name, string tag, float z, float x = 0)
+	public static GameObject Trigger(string name, string tag, float z, float x = 0)
 	{
 		var trigger = new GameObject(name) { tag = tag };
 		trigger.AddComponent<BoxCollider>();
