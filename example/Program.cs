@@ -3,7 +3,6 @@ using UnityEngine;
 // Plays the host's part once, as a player would: each click is a call of the button's public method,
 // each drive a move of the bus and a touch. The scripts' own Debug.Log lines come in between.
 Scenes.Register();
-PlayerPrefs.DeleteAll();
 Host.Load(0);
 
 Host.Frame(0.5f);
