@@ -25,25 +25,24 @@ Say("scene " + Application.loadedLevel + " (" + Application.loadedLevelName + ")
 select.OnLevel1();
 Host.Frame(0.1f, 2);
 var taxi = TaxiMovements.GuiInstance;
-var bus = taxi.gameObject;
 Say("scene " + Application.loadedLevel + " (" + Application.loadedLevelName + "), coins " + Coins());
 
-Drive(taxi.pickPoint);
+Scenes.Drive(taxi.pickPoint);
 Host.Frame(0.1f);
 Say("at the pick point: pick panel shown " + taxi.pickPanel.activeSelf + ", bus held " + !TaxiMovements.moveTaxi);
 taxi.onPressOK();
 Host.Frame(0.1f, 51);
 Say("OK pressed, 5 s later the bus moves: " + TaxiMovements.moveTaxi);
 
-Drive(taxi.passengerStopPoint);
+Scenes.Drive(taxi.passengerStopPoint);
 Host.Frame(0.1f, 27);
 var fare = Object.FindObjectOfType<reward>();
 Say("at the passenger stop: park panel shown " + taxi.parkPanel.activeSelf + ", fare " + fare.RewardMoneyText.text);
 taxi.onPressOK();
 Host.Frame(1f, 6);
 
-Drive(taxi.dropPoint);
-Drive(GameObject.FindGameObjectWithTag("LevelTrigger"));
+Scenes.Drive(taxi.dropPoint);
+Scenes.Drive(GameObject.FindGameObjectWithTag("LevelTrigger"));
 Host.Frame(0.1f);
 var level = Object.FindObjectOfType<levelController>();
 Say("stopped at the drop point: mission complete " + TaxiMovements.missionComplete + ", complete panel shown "
@@ -69,12 +68,5 @@ menu.OnYes();
 Say("quit: " + Host.QuitCalled);
 
 static int Coins() { return PlayerPrefs.GetInt("Coins"); }
-
-static void Drive(GameObject to)
-{
-	var bus = TaxiMovements.GuiInstance.gameObject;
-	bus.transform.position = to.transform.position;
-	Host.Touch(bus, to);
-}
 
 static void Say(string line) { System.Console.WriteLine("== " + line); }

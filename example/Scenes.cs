@@ -121,6 +121,14 @@ public static class Scenes
 		fare.coinSound = new GameObject("CoinSound").AddComponent<AudioSource>();
 	}
 
+	/// <summary>A drive: moves the bus onto the object and reports the touch.</summary>
+	public static void Drive(GameObject to)
+	{
+		var bus = TaxiMovements.GuiInstance.gameObject;
+		bus.transform.position = to.transform.position;
+		Host.Touch(bus, to);
+	}
+
 	static void Ads()
 	{
 		new GameObject("Ads").AddComponent<GoogleMobileAdsDemoScript>().interstitialAdUnitId = "interstitial-unit";

@@ -44,7 +44,7 @@ public class InLevelTests : Play
 
 		Start(2);
 		taxi = TaxiMovements.GuiInstance;
-		Drive(Scenes.Trigger("Lake", "water", 20));
+		Scenes.Drive(Scenes.Trigger("Lake", "water", 20));
 		Assert.True(taxi.missionFailPanel.activeSelf);
 		Assert.Equal(0, Time.timeScale);
 	}

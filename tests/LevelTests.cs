@@ -20,7 +20,7 @@ public class LevelTests : Play
 		Assert.Equal(walker.targt.position, walker.transform.position);
 		Assert.Equal(0, walker.GetComponent<Animator>().GetInteger("CrowedState"));
 
-		Drive(taxi.pickPoint);
+		Scenes.Drive(taxi.pickPoint);
 		Assert.False(TaxiMovements.moveTaxi);
 		Assert.True(taxi.pickPanel.activeSelf);
 		Assert.True(taxi.healthBar.activeSelf);
@@ -71,10 +71,10 @@ public class LevelTests : Play
 		Host.Frame(0.1f, 2);
 		Assert.Equal(2, arrow.index);
 
-		Drive(taxi.pickPoint);
+		Scenes.Drive(taxi.pickPoint);
 		var stop = taxi.passengerStopPoint;
-		Drive(stop);
-		Drive(stop);
+		Scenes.Drive(stop);
+		Scenes.Drive(stop);
 		Assert.Equal(1, Count("Ride is At Stop"));
 		Assert.False(arrow.enabled);
 		arrow.transform.position = new Vector3(100, 0, 150);
@@ -98,8 +98,8 @@ public class LevelTests : Play
 		var taxi = TaxiMovements.GuiInstance;
 		var fare = Find<reward>();
 		Host.Frame(0.1f, 15);
-		Drive(taxi.pickPoint);
-		Drive(taxi.passengerStopPoint);
+		Scenes.Drive(taxi.pickPoint);
+		Scenes.Drive(taxi.passengerStopPoint);
 		Assert.True(taxi.parkPanel.activeSelf);
 		Assert.True(taxi.dropPoint.activeSelf);
 		Assert.False(TaxiMovements.moveTaxi);
@@ -130,11 +130,11 @@ public class LevelTests : Play
 		var bus = taxi.gameObject;
 		var level = Find<levelController>();
 		var levelTrigger = GameObject.FindGameObjectWithTag("LevelTrigger");
-		Drive(taxi.pickPoint);
-		Drive(taxi.passengerStopPoint);
+		Scenes.Drive(taxi.pickPoint);
+		Scenes.Drive(taxi.passengerStopPoint);
 		Host.Frame(0.02f, 30);
 
-		Drive(taxi.dropPoint);
+		Scenes.Drive(taxi.dropPoint);
 		Host.Frame(0.1f);
 		Assert.False(TaxiMovements.missionComplete);
 		Host.Touch(bus, levelTrigger);

@@ -44,14 +44,6 @@ public abstract class Play
 		return Application.loadedLevel;
 	}
 
-	/// <summary>Moves the bus onto the object and reports the touch.</summary>
-	protected static void Drive(GameObject to)
-	{
-		var bus = TaxiMovements.GuiInstance.gameObject;
-		bus.transform.position = to.transform.position;
-		Host.Touch(bus, to);
-	}
-
 	protected int Count(string text)
 	{
 		return log.ToString().Split(text).Length - 1;
