@@ -49,7 +49,7 @@ public static class Scenes
 	/// Level 1 along the z axis: the pick point at 50, the passenger stop at 150, the drop point and
 	/// level trigger at 250.
 	/// </summary>
-	static void Level()
+	public static void Level()
 	{
 		Ads();
 		var bus = Trigger("Bus", "Player", 0);

@@ -25,7 +25,7 @@ public class BusPick : MonoBehaviour {
 				crowd[i].anim.SetInteger ("CrowedState",1);
 				// This step happens only on the entering frame. The walk flag lets each Crowds
 				// continue in Update.
-				crowd[i].transform.position=Vector3.MoveTowards(crowd[i].transform.position,Crowds.Instance.target.transform.position,Time.deltaTime);
+				crowd[i].transform.position=Vector3.MoveTowards(crowd[i].transform.position,crowd[i].target.transform.position,Time.deltaTime);
 			}
 		}
 	}

@@ -20,6 +20,7 @@ public class PausePannel : MonoBehaviour {
 	void Start () {
 		AudioListener.volume=1;
 		AudioListener.pause=false;
+		forward=true;
 		fwd_Button.SetActive (false);
 
 		Time.timeScale = 1;

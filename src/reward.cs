@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// DollarsCount is static, so it carries across scenes until something resets it.
+/// DollarsCount is static, so it carries across scenes; Start sets it back to 0 for each level.
 /// </summary>
 public class reward : MonoBehaviour {
 	public static int DollarsCount = 0;
@@ -21,6 +21,7 @@ public class reward : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		dollarsImage.SetActive (false);
+		DollarsCount = 0;
 		PreviousMoney = DollarsCount;
 		Time.timeScale =1;
 	}

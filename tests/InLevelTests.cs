@@ -84,8 +84,11 @@ public class InLevelTests : Play
 		Assert.True(pause.soundOn.activeSelf);
 		Assert.False(pause.soundOff.activeSelf);
 
+		pause.onRvs();
 		Assert.Equal(2, SceneAfter(pause.onReplay));
 		Assert.Equal(1, Time.timeScale);
+		Host.Frame(0);
+		Assert.True(PausePannel.forward);
 		Assert.Equal(0, SceneAfter(pause.onHome));
 	}
 

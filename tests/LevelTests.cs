@@ -163,11 +163,22 @@ public class LevelTests : Play
 		level.onLater();
 		Assert.False(level.rateUsPannel.activeSelf);
 
-		Host.Scene(3, "scene2", () => { });
-		Assert.Equal(2, SceneAfter(level.onReplay));
-		Assert.Equal(0, reward.DollarsCount);
-		Assert.Equal(2, Count("Interstitial ad shown"));
+		Host.Scene(3, "scene2", Scenes.Level);
 		Assert.Equal(3, SceneAfter(level.onNext));
+		Host.Frame(0);
+		taxi = TaxiMovements.GuiInstance;
+		Scenes.Drive(taxi.pickPoint);
+		Scenes.Drive(taxi.passengerStopPoint);
+		Host.Frame(0.02f, 30);
+		Scenes.Drive(taxi.dropPoint);
+		Scenes.Drive(GameObject.FindGameObjectWithTag("LevelTrigger"));
+		Host.Frame(0.1f);
+		Assert.Equal(100, PlayerPrefs.GetInt("Amount"));
+
+		level = Find<levelController>();
+		Assert.Equal(3, SceneAfter(level.onReplay));
+		Assert.Equal(0, reward.DollarsCount);
+		Assert.Equal(3, Count("Interstitial ad shown"));
 		Assert.Equal(1, SceneAfter(level.OnMenu));
 	}
 }
