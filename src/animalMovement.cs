@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// This behaviour is empty, so attaching it changes nothing at runtime.
 /// </summary>
-public class AnimalMovement : MonoBehaviour {
+public class animalMovement : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
